@@ -102,9 +102,7 @@ public class AudioController : MonoBehaviour
     /// </summary>
     public void audioNextSet()
     {
-        // Post-increment passes the current index, so the same clip is set again and nowPlaying
-        // then moves on only until setplaying resets it to that same value.
-        audioSetter(nowPlaying++);
+        audioSetter(nowPlaying + 1);
     }
 
 
@@ -113,7 +111,7 @@ public class AudioController : MonoBehaviour
     /// </summary>
     public void audioNextSetPlay()
     {
-        audioSetter(nowPlaying++);
+        audioSetter(nowPlaying + 1);
         audioPlay();
     }
 
@@ -123,9 +121,7 @@ public class AudioController : MonoBehaviour
     /// </summary>
     public void audioPreSet()
     {
-        // Same as audioNextSet in reverse: the current clip is reselected and the decrement is
-        // overwritten by setplaying.
-        audioSetter(nowPlaying--);
+        audioSetter(nowPlaying - 1);
     }
 
 
@@ -134,7 +130,7 @@ public class AudioController : MonoBehaviour
     /// </summary>
     public void audioPrePlay()
     {
-        audioSetter(nowPlaying--);
+        audioSetter(nowPlaying - 1);
         audioPlay();
     }
 

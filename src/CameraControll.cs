@@ -16,11 +16,11 @@ public class CameraControll : MonoBehaviour
 	
     void LateUpdate()
     {
-		// p_pos is a copy of the position and is never assigned back, so the camera does not move
-		// here.
+		// Keeps the start offset to the player.
 		Vector3 p_pos=this.transform.position;
 		p_pos.x =player.transform.position.x + vector3.x;
 		p_pos.y =player.transform.position.y + vector3.y;
 		p_pos.z =player.transform.position.z + vector3.z;
+		this.transform.position = p_pos;
     }
 }

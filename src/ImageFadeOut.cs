@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Only sets the timer to fadetime; the image is never assigned or faded.
+/// Fades the image's alpha from 1 to 0 over fadetime, then removes it.
 /// </summary>
 public class ImageFadeOut : MonoBehaviour
 {
@@ -12,6 +12,7 @@ public class ImageFadeOut : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
     {
+        image = GetComponent<Image>();
         time = fadetime;
     }
     void Start()
@@ -22,8 +23,14 @@ public class ImageFadeOut : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-       
-
+        time -= Time.deltaTime;
+        Color c = image.color;
+        c.a = time / fadetime;
+        image.color = c;
+        if (time <= 0)
+        {
+            Destroy(gameObject);
+        }
     }
     
 

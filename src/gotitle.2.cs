@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Counts 2 seconds, but nothing happens when the time is reached.
+/// Returns to the title 2 seconds after this scene starts.
 /// </summary>
 public class gotitle : MonoBehaviour {
     private float time;
@@ -19,6 +19,7 @@ public class gotitle : MonoBehaviour {
         time += Time.deltaTime;
         if (time >= outime)
         {
+            SceneManager.LoadScene("Title");
         }
     }
 }
