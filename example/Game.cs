@@ -10,7 +10,7 @@ public class Game
 {
     private readonly TextWriter output;
     private readonly Dictionary<Text, string> shown = new Dictionary<Text, string>();
-    private string scene = "";
+    private int loads;
 
     public Game(TextWriter output) { this.output = output; }
 
@@ -86,11 +86,10 @@ public class Game
 
     private void Report()
     {
-        string now = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-        if (now != scene)
+        if (Host.SceneLoads != loads)
         {
-            scene = now;
-            output.WriteLine("[scene] " + now);
+            loads = Host.SceneLoads;
+            output.WriteLine("[scene] " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         }
         foreach (GameObject g in Host.Objects)
         {

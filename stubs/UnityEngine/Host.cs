@@ -21,6 +21,9 @@ namespace UnityEngine
         private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         private static int building;
 
+        /// <summary>How many scenes have loaded, reloads of the same scene too.</summary>
+        public static int SceneLoads { get; private set; }
+
         /// <summary>True once a script has called Application.Quit.</summary>
         public static bool Quitting { get; internal set; }
 
@@ -61,6 +64,7 @@ namespace UnityEngine
             foreach (GameObject g in objects.ToArray())
                 if (g.transform.parent == null && !g.keep) Kill(g);
             sceneName = scene;
+            SceneLoads++;
             if (!builders.TryGetValue(scene, out Action build))
             {
                 Debug.Log("Scene '" + scene + "' couldn't be loaded");
