@@ -59,7 +59,7 @@ public static class Scenes
         Sphere(chara, 0.5f, false);
         GameObject bullet = Host.Prefab("Bullet");
         bullet.AddComponent<Bullet>();
-        Sphere(bullet, 0.5f, false);
+        Sphere(bullet, 0.25f, false);
         GameObject.Find("Cube").GetComponent<Shot>().obj = bullet;
         Obj("Main Camera", null, 0, -6, 4).AddComponent<CameraControll>();
 

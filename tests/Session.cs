@@ -39,5 +39,12 @@ public class Session
         return s;
     }
 
+    /// <summary>Runs frames until the condition holds, at most max.</summary>
+    public void Until(System.Func<bool> condition, int max = 400)
+    {
+        for (int i = 0; i < max && !condition(); i++) game.Run("wait 1");
+        Assert.True(condition());
+    }
+
     public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 }
