@@ -46,5 +46,26 @@ public class Session
         Assert.True(condition());
     }
 
+    /// <summary>A save as EventCatcher.save lays it out: stats, 99 items, 9 game-over flags, 19 event switches.</summary>
+    public static string[] Layout(int stage, string scene)
+    {
+        string[] data = new string[10 + 99 + 9 + 19];
+        string[] head = { "125.5", "2026/12/14 10:00:00", stage.ToString(), scene, "21", "35", "7", "1.3", "0.1", "140" };
+        head.CopyTo(data, 0);
+        for (int i = 0; i < 99; i++) data[10 + i] = (i == 3 ? 2 : 0).ToString();
+        for (int i = 0; i < 9; i++) data[109 + i] = (i < 2).ToString();
+        for (int i = 0; i < 19; i++) data[118 + i] = (i != 1).ToString();
+        return data;
+    }
+
+    /// <summary>Writes a save to slot 0 before the title reads it.</summary>
+    public static Session WithSave(string[] data)
+    {
+        Session s = new Session();
+        new GameObject("Saver").AddComponent<SaveProgram>().Save(0, data);
+        s.Do("wait 80");
+        return s;
+    }
+
     public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 }
