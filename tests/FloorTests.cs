@@ -77,6 +77,10 @@ public class FloorTests
         Assert.Null(GameObject.Find("Enemy_2"));
         Assert.Equal(50, Chara().Money);
         Assert.Null(GameObject.Find("Bullet(Clone)"));
+        Session.Get<Enemy_Info>("Enemy_1").HP = 0;
+        s.Do("wait 1");
+        Assert.Null(GameObject.Find("EnemyPatrol"));
+        Assert.Equal(80, Chara().Money);
     }
 
     [Fact]
