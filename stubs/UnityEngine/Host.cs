@@ -247,7 +247,7 @@ namespace UnityEngine
 
         internal static Object Copy(Object original, Vector3? position, Quaternion? rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             building++;
             GameObject copy;
             try { copy = Clone(source, null); }
