@@ -81,7 +81,7 @@ namespace UnityEngine
         {
             Input.BeginFrame();
             Time.frameCount++;
-            foreach (Behaviour b in Live())
+            foreach (Behaviour b in All<Behaviour>())
             {
                 if (!b.started && b.awoken && Runs(b))
                 {
@@ -106,8 +106,7 @@ namespace UnityEngine
         internal static void Activated(GameObject g)
         {
             if (building > 0 || g.prefab) return;
-            if (g.activeInHierarchy)
-                foreach (Component c in g.components.ToArray()) Wake(c);
+            foreach (Component c in g.components.ToArray()) Wake(c);
             foreach (Transform child in g.transform.children.ToArray())
                 if (child.gameObject.activeInHierarchy) Activated(child.gameObject);
         }
@@ -120,7 +119,7 @@ namespace UnityEngine
                 c.awoken = true;
                 Send(c, "Awake");
             }
-            if (c is Behaviour b && b.enabled && !b.destroyed && b.owner.activeInHierarchy) Send(b, "OnEnable");
+            if (c is Behaviour b && Runs(b)) Send(b, "OnEnable");
         }
 
         private static void Flush()
@@ -148,12 +147,13 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
         }
 
-        private static List<Behaviour> Live()
+        /// <summary>The components of type T on every object now in the scene, in order.</summary>
+        private static List<T> All<T>() where T : Component
         {
-            List<Behaviour> list = new List<Behaviour>();
+            List<T> list = new List<T>();
             foreach (GameObject g in objects.ToArray())
                 foreach (Component c in g.components)
-                    if (c is Behaviour b) list.Add(b);
+                    if (c is T t) list.Add(t);
             return list;
         }
 
@@ -161,18 +161,14 @@ namespace UnityEngine
 
         private static void Each(string message)
         {
-            foreach (Behaviour b in Live())
+            foreach (Behaviour b in All<Behaviour>())
                 if (b.started && Runs(b)) Send(b, message);
         }
 
         /// <summary>Sphere overlaps between objects of different hierarchies: trigger or collision messages.</summary>
         private static void Physics()
         {
-            List<Collider> colliders = new List<Collider>();
-            foreach (GameObject g in objects.ToArray())
-                if (g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (c is Collider col && !col.destroyed) colliders.Add(col);
+            List<Collider> colliders = All<Collider>().FindAll(c => !c.destroyed && c.owner.activeInHierarchy);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -215,9 +211,10 @@ namespace UnityEngine
         private static void EndOfFrame()
         {
             float dt = Time.deltaTime;
-            foreach (KeyValuePair<Object, float> d in doomed.ToArray())
+            KeyValuePair<Object, float>[] due = doomed.ToArray();
+            doomed.Clear();
+            foreach (KeyValuePair<Object, float> d in due)
             {
-                doomed.Remove(d);
                 if (d.Value - dt <= 0.0001f) Kill(d.Key);
                 else doomed.Add(new KeyValuePair<Object, float>(d.Key, d.Value - dt));
             }
