@@ -135,7 +135,7 @@ public class Item_Cont : MonoBehaviour
     }
     void used()
     {
-        if (keygetter.postKeyDown("return"))
+        if (keygetter.postKeyDown("return") && charpoint.Item[selectnum] > 0)
         {
             GameObject.Find("MainChara").GetComponent<CharPoint>().Item[selectnum]--;
             GameObject.Find("MainChara").GetComponent<CharPoint>().maxHP += int.Parse(csv[selectnum][2]);
@@ -153,7 +153,7 @@ public class Item_Cont : MonoBehaviour
             GameObject.Find("MainChara").GetComponent<CharPoint>().reloadtime += float.Parse(csv[selectnum][5]);
             // When the last copy of the bottom entry is used, its row disappears, so the highlight
             // moves up one to stay on a listed row.
-            if(GameObject.Find("MainChara").GetComponent<CharPoint>().Item[selectnum] == 0 && item-1 <= selectnum)
+            if(GameObject.Find("MainChara").GetComponent<CharPoint>().Item[selectnum] == 0 && item-1 <= selector)
             {
                 keyup();
             }

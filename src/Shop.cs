@@ -129,7 +129,7 @@ public class Shop : MonoBehaviour
         }
         if (Enabled)
         {
-            Enabled = false;
+            Off_enabled();
         }
         else
         {

@@ -44,6 +44,8 @@ public class MenuTests
         Assert.Equal((7, 1), (Chara().maxbullet, Chara().Item[3]));
         s.Do("up", "return");
         Assert.Equal((30, 0), (Chara().hp, Chara().Item[0]));
+        s.Do("return", "return");
+        Assert.Equal((8, 0), (Chara().maxbullet, Chara().Item[3]));
         s.Do("q");
         Assert.Null(GameObject.Find("ItemPanel"));
         Assert.True(Session.Get<Move>("MainChara").enabled);
@@ -64,6 +66,13 @@ public class MenuTests
         s.Do("return");
         Assert.Equal((1, 20), (Chara().Item[1], Chara().Money));
         s.Do("q", "wait 1");
+        Assert.Null(GameObject.Find("ItemPanel"));
+        Assert.True(Session.Get<Move>("MainChara").enabled);
+        Shop shop = Session.Get<Shop>("Canvas");
+        shop.shop();
+        s.Do("wait 1");
+        shop.shop();
+        s.Do("wait 1");
         Assert.Null(GameObject.Find("ItemPanel"));
         Assert.True(Session.Get<Move>("MainChara").enabled);
     }
