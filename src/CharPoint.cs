@@ -61,14 +61,14 @@ public class CharPoint : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision collision)
 	{
-		if (collision.gameObject.name.IndexOf("Enemy") != -1) {
+		if (hp > 0 && collision.gameObject.name.IndexOf("Enemy") != -1) {
 			hp -= collision.gameObject.GetComponent<Enemy_Info>().Attack;
 			GameOver();
 		}
 	}
 	void OnCollisionStay(Collision collision)
 	{
-		if (collision.gameObject.name.IndexOf("Enemy") != -1) {
+		if (hp > 0 && collision.gameObject.name.IndexOf("Enemy") != -1) {
 			// Staying in contact deals a tenth of the attack per physics step, in integer
 			// division, so an attack below 10 deals nothing.
 			hp -= collision.gameObject.GetComponent<Enemy_Info>().Attack/10;

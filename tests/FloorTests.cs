@@ -112,6 +112,9 @@ public class FloorTests
         s.Do("wait 5");
         Assert.Equal(15, Chara().hp);
         s.Until(() => Chara().hp <= 0);
+        int dead = Chara().hp;
+        s.Do("wait 5");
+        Assert.Equal(dead, Chara().hp);
         Assert.Equal(9001, Session.Get<EventCont>("EventPanel").eventnum);
         Assert.True(Session.Get<TitleLoad>("Title").GameOver[0]);
         Assert.True(Session.Get<AudioSource>("Canvas").isPlaying);
