@@ -48,9 +48,6 @@ public class Navprograms : MonoBehaviour
     //〜まで
     void Dist()
     {
-        // Re-enabled every frame here, which overrides the disabling done by NaviPatrol while a
-        // target is set.
-        GetComponent<NavMeshAgent>().enabled = true;
         Vector3 vec = target.position;
         agent.SetDestination(vec);
     }
