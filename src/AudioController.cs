@@ -75,11 +75,9 @@ public class AudioController : MonoBehaviour
     /// 音の大きさを設定し、再生する。
     /// </summary>
     /// <param name="volume">音量の指定 0.0～1.0</param>
-    public void audioVolumeSetPlay(int volume)
+    public void audioVolumeSetPlay(float volume)
     {
 
-        // Volume is an int, so only 0 (silent) or 1 (full) are meaningful for the 0.0 to 1.0
-        // range.
         this.audioVolume(volume);
         audioPlay();
     }
@@ -89,7 +87,7 @@ public class AudioController : MonoBehaviour
     /// </summary>
     /// <param name="selector">再生する音楽ファイルの配列数</param>
     /// <param name="volume">音量の指定 0.0～1.0</param>
-    public void audioVolumeSetPlay(int selector, int volume)
+    public void audioVolumeSetPlay(int selector, float volume)
     {
 
         this.audioSelector(selector);
@@ -139,7 +137,7 @@ public class AudioController : MonoBehaviour
     /// 音の大きさを設定する。
     /// </summary>
     /// <param name="volume">音量の指定 0.0～1.0</param>
-    public void audioVolume(int volume)
+    public void audioVolume(float volume)
     {
 
         audioSource.volume = volume;

@@ -36,6 +36,7 @@ public class Item_get : MonoBehaviour {
 			GameObject.Find ("Message").GetComponent<Text> ().text = item_Info.name+"をひろった";
 			
 			messaege = true;
+			time = 0;
 			// item_Info.id must lie between 0 and 98 to fit the Item array.
 			charpoint.Item [item_Info.id]++;
 			Destroy(collider.gameObject);

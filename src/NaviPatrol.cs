@@ -62,7 +62,7 @@ public class NaviPatrol : MonoBehaviour
         }
     }
 
-    void OnTiggerStay(Collider collider)
+    void OnTriggerStay(Collider collider)
     {
         targeter(collider);
     }
