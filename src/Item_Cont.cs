@@ -95,18 +95,18 @@ public class Item_Cont : MonoBehaviour
             if (i == selector)
             {
                 Debug.Log("aa");
-                Image aaa = GameObject.Find("Item_ListC_" + i).GetComponent<Image>();
-                Color bb = aaa.color;
-                bb.a = 0.5f;
-                aaa.color = bb;
+                Image img = GameObject.Find("Item_ListC_" + i).GetComponent<Image>();
+                Color c = img.color;
+                c.a = 0.5f;
+                img.color = c;
             }
 
             else
             {
-                Image aaa = GameObject.Find("Item_ListC_" + i).GetComponent<Image>();
-                Color bb = aaa.color;
-                bb.a = 0f;
-                aaa.color = bb;
+                Image img = GameObject.Find("Item_ListC_" + i).GetComponent<Image>();
+                Color c = img.color;
+                c.a = 0f;
+                img.color = c;
             }
            
         }
