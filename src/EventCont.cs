@@ -80,7 +80,7 @@ public class EventCont : MonoBehaviour
     void Update()
     {
         // Either Return released or a left click advances one row.
-        if (keygetter.postKeyUp("return")||Input.GetMouseButtonDown(0))
+        if (keygetter.postKeyUp("return")||Input.GetMouseButtonDown((int)MouseButtonDown.MBD_LEFT))
         {
             line++;
            
