@@ -90,7 +90,7 @@ public class EventCont : MonoBehaviour
                 {
                     GameObject.Find("Canvas").GetComponent<AudioController>().audioStop();
                 }
-                catch (NullReferenceException) { };
+                catch (NullReferenceException) { }
                 // Event numbers 9000 and up reload the current scene; 8000 to 8999 end a stage;
                 // lower numbers hand control back to play.
                 if (eventnum >= 9000)
@@ -137,7 +137,7 @@ public class EventCont : MonoBehaviour
     void Talks()
     {
         GameObject.Find("Talker").GetComponent<Text>().text = csv[line][0];
-        GameObject.Find("Content").GetComponent<Text>().text = (csv[line][1]).Replace("<br>","\n");
+        GameObject.Find("Content").GetComponent<Text>().text = csv[line][1].Replace("<br>","\n");
         GameObject.Find("Left_Main").GetComponent<ImageChenge>().ibe = int.Parse(csv[line][2]);
         GameObject.Find("Right_Main").GetComponent<ImageChenge>().ibe = int.Parse(csv[line][3]);
         GameObject.Find("EventMain").GetComponent<ImageChenge>().ibe = int.Parse(csv[line][4]);
@@ -207,12 +207,12 @@ public class EventCont : MonoBehaviour
             {
                 GameObject.Find("Right_Sub").GetComponent<ImageChenge>().ibe = 3;
             }
-        };
+        }
         // Index 12 forces sub image 6 whatever the HP, so this must run after the HP checks.
         if (int.Parse(csv[line][2]) == 12)
         {
             GameObject.Find("Left_Sub").GetComponent<ImageChenge>().ibe = 6;
-        };
+        }
         if (int.Parse(csv[line][3]) == 12)
         {
             GameObject.Find("Right_Sub").GetComponent<ImageChenge>().ibe = 6;
@@ -241,11 +241,11 @@ public class EventCont : MonoBehaviour
         // switches start at 118 only when Gameover has 9 entries.
         for (int i = 0; i < 99; i++)
         {
-            strmp[i + 10] = (((GameObject.Find("MainChara").GetComponent<CharPoint>())).Item[i]).ToString();
+            strmp[i + 10] = GameObject.Find("MainChara").GetComponent<CharPoint>().Item[i].ToString();
         }
         for (int i = 0; i < GameObject.Find("MainChara").GetComponent<CharPoint>().Gameover.Length; i++)
         {
-            strmp[i + 109] = (((GameObject.Find("MainChara").GetComponent<CharPoint>())).Gameover[i]).ToString();
+            strmp[i + 109] = GameObject.Find("MainChara").GetComponent<CharPoint>().Gameover[i].ToString();
         }
         for (int i = 0; i < GameObject.Find("MainChara").GetComponent<EventCatcher>().eventswith.Length; i++)
         {
@@ -256,7 +256,7 @@ public class EventCont : MonoBehaviour
             }
             else
             {
-                strmp[i + 118] = (((GameObject.Find("MainChara").GetComponent<EventCatcher>().eventswith[i]))).ToString();
+                strmp[i + 118] = GameObject.Find("MainChara").GetComponent<EventCatcher>().eventswith[i].ToString();
             }
         }
         GameObject.Find("MainChara").GetComponent<SaveProgram>().Save(0, strmp);

@@ -42,12 +42,12 @@ public class ImageSetter : MonoBehaviour
                     GameObject.Find("Eve" + (i + 6)).GetComponent<Button>().colors = mp0;
                     GameObject.Find("Eve" + (i + 6)).GetComponent<Button>().onClick = null;
 
-                    ColorBlock mp = GameObject.Find("Eve" + (i)).GetComponent<Button>().colors;
+                    ColorBlock mp = GameObject.Find("Eve" + i).GetComponent<Button>().colors;
                     mp.normalColor = new Color(0, 0, 0, 255);
                     mp.highlightedColor = new Color(0, 0, 0, 255);
                     mp.pressedColor = new Color(0, 0, 0, 255);
-                    GameObject.Find("Eve" + (i)).GetComponent<Button>().colors = mp;
-                    GameObject.Find("Eve" + (i)).GetComponent<Button>().onClick = null;
+                    GameObject.Find("Eve" + i).GetComponent<Button>().colors = mp;
+                    GameObject.Find("Eve" + i).GetComponent<Button>().onClick = null;
                 }
                 else
                 {
@@ -58,11 +58,11 @@ public class ImageSetter : MonoBehaviour
                     mp0.pressedColor = new Color(255, 255, 255, 255);
                     GameObject.Find("Eve" + (i + 6)).GetComponent<Button>().colors = mp0;
 
-                    ColorBlock mp = GameObject.Find("Eve" + (i)).GetComponent<Button>().colors;
+                    ColorBlock mp = GameObject.Find("Eve" + i).GetComponent<Button>().colors;
                     mp.normalColor = new Color(255, 255, 255, 255);
                     mp.highlightedColor = new Color(255, 255, 255, 255);
                     mp.pressedColor = new Color(255, 255, 255, 255);
-                    GameObject.Find("Eve" + (i)).GetComponent<Button>().colors = mp;
+                    GameObject.Find("Eve" + i).GetComponent<Button>().colors = mp;
                 }
             }
 
@@ -70,11 +70,11 @@ public class ImageSetter : MonoBehaviour
             // the Gameover flags.
             if (!titleload.EventSwitch[18])
             {
-                ColorBlock mp0 = GameObject.Find("Eve" + (12)).GetComponent<Button>().colors;
+                ColorBlock mp0 = GameObject.Find("Eve" + 12).GetComponent<Button>().colors;
                 mp0.normalColor = new Color(255, 255, 255, 255);
                 mp0.highlightedColor = new Color(255, 255, 255, 255);
                 mp0.pressedColor = new Color(255, 255, 255, 255);
-                GameObject.Find("Eve" + (12)).GetComponent<Button>().colors = mp0;
+                GameObject.Find("Eve" + 12).GetComponent<Button>().colors = mp0;
             }
             else
             {
@@ -88,9 +88,9 @@ public class ImageSetter : MonoBehaviour
         }
         else
         {
-            for (int i = 0; i < 0 + 13; i++)
+            for (int i = 0; i < 13; i++)
             {
-                ColorBlock mp = GameObject.Find("Eve" + (i)).GetComponent<Button>().colors;
+                ColorBlock mp = GameObject.Find("Eve" + i).GetComponent<Button>().colors;
                 mp.normalColor = new Color(0, 0, 0, 255);
                 mp.highlightedColor = new Color(0, 0, 0, 255);
                 mp.pressedColor = new Color(0, 0, 0, 255);

@@ -12,7 +12,7 @@ public class PrefubCreater : MonoBehaviour {
             prefub = (GameObject)GameObject.Instantiate(obj);
             // Copies are named with a 1-based suffix: with obj "Box", names are "Box(Clone)(1)",
             // "Box(Clone)(2)" and so on.
-            prefub.name = (Rename(prefub.name , i+1));
+            prefub.name = Rename(prefub.name , i+1);
         }
 	}
 

@@ -70,7 +70,7 @@ public class Shop : MonoBehaviour
         if(keygetter.postKeyDown("return")&&GameObject.Find("MainChara").GetComponent<CharPoint>().Money-int.Parse(csv[selector][6])>-1)
         {
             GameObject.Find("MainChara").GetComponent<CharPoint>().Item[selector]++;
-            GameObject.Find("MainChara").GetComponent<CharPoint>().Money-= int.Parse(csv[selector][6]); ;
+            GameObject.Find("MainChara").GetComponent<CharPoint>().Money-= int.Parse(csv[selector][6]);
             GameObject.Find("P").GetComponent<Text>().text ="$"+ GameObject.Find("MainChara").GetComponent<CharPoint>().Money.ToString();
         }
         if (keygetter.postKeyDown("q"))

@@ -48,7 +48,7 @@ public class TitleLoad : MonoBehaviour {
             Playtime = float.Parse(str[0]);
             savetime = str[1];
             Stage = int.Parse(str[2]);
-            SceneName = str[3].ToString();
+            SceneName = str[3];
             Hp = int.Parse(str[4]);
             Maxhp = int.Parse(str[5]);
             Maxbullet = int.Parse(str[6]);

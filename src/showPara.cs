@@ -15,7 +15,7 @@ public class showPara : MonoBehaviour
         text = GetComponent<Text>();
         // Playtime is in seconds and is truncated before formatting, e.g. 3725.8 shows as
         // 01:02:05.
-        text.text = "<size=30>最終ステータス</size>" + "\n<size=20>" + "\nプレイ時間 : " + new System.TimeSpan(0, 0, (int)(titleLoad.Playtime))
+        text.text = "<size=30>最終ステータス</size>" + "\n<size=20>" + "\nプレイ時間 : " + new System.TimeSpan(0, 0, (int)titleLoad.Playtime)
                     + "\nMaxHp : " + titleLoad.Maxhp
                     + "\nHp : " + titleLoad.Hp
                     + "\nMaxBullet : " + titleLoad.Maxbullet
