@@ -102,8 +102,7 @@ public class EventCont : MonoBehaviour
                 {
                     Scene preScene = SceneManager.GetActiveScene();
                     if(preScene.name=="Extra") {
-                        Scene scene = SceneManager.GetActiveScene();
-                        SceneManager.LoadScene(scene.name);
+                        SceneManager.LoadScene(preScene.name);
                     }
                     else
                     {

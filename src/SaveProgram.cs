@@ -31,8 +31,7 @@ public class SaveProgram:MonoBehaviour
     {
         FileStream fs = new FileStream("AN_Data/save_"+savenum+".save", FileMode.Open, FileAccess.Read);
         BinaryReader br = new BinaryReader(fs);
-        int i;
-        i = br.ReadInt32();
+        int i = br.ReadInt32();
         string[] strs= new string[i];
         for (int k = 0; k < i; k++)
         {
